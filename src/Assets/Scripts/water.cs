@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class water : MonoBehaviour {
+	
+	public Vector2 speedDirection;
+	
+	void Start(){
+	}
+	
+	void LateUpdate () {
+		renderer.material.mainTextureOffset+= new Vector2(speedDirection.x,speedDirection.y);
+	}
+}
