@@ -8,8 +8,8 @@ public class playerChange : MonoBehaviour {
 	
 	void Start () {
 		
-		if(!PlayerPrefs.HasKey("playerNum")){
-			PlayerPrefs.SetInt("playerNum",2);
+		if(!PlayerPrefs.HasKey("player")){
+			PlayerPrefs.SetInt("player",2);
 		}
 		
 		playerNum=PlayerPrefs.GetInt("player");
