@@ -78,7 +78,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
-		public string tag => gameObject.tag;
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Light light => GetComponent<Light>();
 		public Renderer renderer => GetComponent<Renderer>();
