@@ -56,7 +56,7 @@ public class JobTests
 		Game.Start(3);
 		Host.Key(KeyCode.Escape);
 		Assert.Equal(1, PlayerPrefs.GetInt("menuN"));
-		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal("mainMenu", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -200,12 +200,15 @@ public class JobTests
 		Assert.InRange(PlayerPrefs.GetInt("hScore"), best * 3, best * 3 + 2);
 
 		Host.Click(250, 310);
+		PlayerPrefs.SetFloat("xpPoints", 99.5f);
 		Game.Tiles.isGo = true;
 		Game.RunIntoObstacle();
 		Assert.Equal(gems + Game.Runner.m_coinsCollected, PlayerPrefs.GetInt("coins"));
 		Assert.Equal(System.Math.Max(best, Game.Runner.m_distanceRunBest), PlayerPrefs.GetInt("bestDistance"));
+		Assert.Equal(2, PlayerPrefs.GetInt("xpLevel"));
 		Host.Click(550, 310);
 		Assert.Equal("selectPlayer", Application.loadedLevelName);
+		Assert.Equal(0, PlayerPrefs.GetFloat("xpPoints"));
 	}
 
 	[Fact]
@@ -226,6 +229,13 @@ public class JobTests
 		Game.Wait(1);
 		Assert.False(Game.Shows("First Time Play"));
 		Assert.Single(Host.Printed, "sound: achievement");
+
+		PlayerPrefs.SetInt("hScore", 25000);
+		Host.Frame();
+		Assert.Equal("false", PlayerPrefs.GetString("ach13"));
+		PlayerPrefs.SetInt("coins", 1000);
+		Host.Frame();
+		Assert.Equal("true", PlayerPrefs.GetString("ach13"));
 	}
 
 	[Fact]

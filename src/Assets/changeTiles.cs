@@ -384,24 +384,24 @@ public class changeTiles : MonoBehaviour
 
 			if(GUI.Button(new Rect(runW/(8.29f),runH/(1.63f), runW/(2.49f),  runH/(10.43f)), "",emptyStyle))
 			{
-				Application.LoadLevel(Application.loadedLevel); if(xppoints >= 99.9f){PlayerPrefs.SetFloat("xpPoints", 0);}
+				Application.LoadLevel(Application.loadedLevel); if(PlayerPrefs.GetFloat("xpPoints") >= 100){PlayerPrefs.SetFloat("xpPoints", 0);}
 			}
 
 			if(GUI.Button(new Rect(runW/1.96f,runH/1.36f, runW/(2.84f),  runH/(10.43f)), "",emptyStyle))
 			{
-				AdMediator.showInterstitial();if(xppoints >= 99.9f){PlayerPrefs.SetFloat("xpPoints", 0);}
+				AdMediator.showInterstitial();if(PlayerPrefs.GetFloat("xpPoints") >= 100){PlayerPrefs.SetFloat("xpPoints", 0);}
 			}
 
 			if(GUI.Button(new Rect(runW/1.88f,runH/1.63f, runW/(2.84f),  runH/(10.43f)), "",emptyStyle))
 			{
-				Application.LoadLevel(3); 
+				Application.LoadLevel(3); if(PlayerPrefs.GetFloat("xpPoints") >= 100){PlayerPrefs.SetFloat("xpPoints", 0);}
 			}
 
 			if(GUI.Button(new Rect(runW/(4.01f),runH/(1.17f),runW/(1.9f),  runH/(10.43f)), "",emptyStyle))
 			{ 
 
 				int show = PlayerPrefs.GetInt("menuN"); if (show == 1)show =0;else show =1; 
-				PlayerPrefs.SetInt("menuN", show);Application.LoadLevel(0);if(xppoints >= 99.9f){PlayerPrefs.SetFloat("xpPoints", 0);}
+				PlayerPrefs.SetInt("menuN", show);Application.LoadLevel(0);if(PlayerPrefs.GetFloat("xpPoints") >= 100){PlayerPrefs.SetFloat("xpPoints", 0);}
 			}
 		} else if (!isDead) { 
 			if (gameOverAds){gameOverAds = false;}

@@ -212,13 +212,16 @@ namespace UnityEngine
 		}
 
 		// A swipe from the middle of the screen, in screen pixels from the top left; touches count from the bottom left.
+		// The finger moves over four frames, a quarter of the way in each, as on a device.
 		public static void Swipe(float dx, float dy)
 		{
-			Vector2 start = new Vector2(Screen.width / 2, Screen.height / 2), end = new Vector2(start.x + dx, start.y - dy);
-			foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Ended })
+			Vector2 start = new Vector2(Screen.width / 2, Screen.height / 2);
+			for (int step = 0; step <= 5; step++)
 			{
-				Input.touches = new[] { new Touch { phase = phase, position = phase == TouchPhase.Began ? start : end } };
-				drag = phase == TouchPhase.Moved ? new Vector2(dx, dy) : Vector2.zero;
+				float part = Math.Min(step, 4) / 4f;
+				TouchPhase phase = step == 0 ? TouchPhase.Began : step == 5 ? TouchPhase.Ended : TouchPhase.Moved;
+				Input.touches = new[] { new Touch { phase = phase, position = new Vector2(start.x + dx * part, start.y - dy * part) } };
+				drag = phase == TouchPhase.Moved ? new Vector2(dx / 4, dy / 4) : Vector2.zero;
 				Frame();
 			}
 			Input.touches = new Touch[0];

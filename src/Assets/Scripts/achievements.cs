@@ -157,7 +157,7 @@ public class achievements : MonoBehaviour
 				sendAch (12);
 			}
 			
-			if (PlayerPrefs.GetString ("ach13") == "false" && PlayerPrefs.GetInt("hScore") >= 25000) {
+			if (PlayerPrefs.GetString ("ach13") == "false" && PlayerPrefs.GetInt("coins") >= 1000) {
 				//Collect Your First 1000 Gems
 				sendAch (13);
 			}

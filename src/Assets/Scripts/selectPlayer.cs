@@ -47,7 +47,7 @@ public class selectPlayer : MonoBehaviour {
 			if (touch.phase == TouchPhase.Began) {
 				startTouchPos=touch.position;
 			}
-			if (touch.phase == TouchPhase.Moved) {
+			if (touch.phase == TouchPhase.Ended) {
 				
 				if(touch.position.x >startTouchPos.x+100){
 					if(currentPlayer == 1){
@@ -119,7 +119,7 @@ public class selectPlayer : MonoBehaviour {
 				menuN=1;
 			}
 			PlayerPrefs.SetInt("menuN",menuN);
-			Application.LoadLevel(menuN);
+			Application.LoadLevel(0);
 		}
 	}
 	void OnGUI(){
