@@ -77,7 +77,7 @@ public class changeTiles : MonoBehaviour
 
 	void Start()
 	{
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 
 		mapPos = map.transform.localPosition;
@@ -377,10 +377,10 @@ public class changeTiles : MonoBehaviour
 			GUI.Box(new Rect(runW/(8.02f),runH/(2.34f), runW/1.64f,runH/12.38f), "Best Distance:",boxSkin);	
 			GUI.Box(new Rect(runW/(8.02f),runH/(1.95f), runW/1.64f,runH/12.38f), "Total Gems:",boxSkin);	
 			
-			GUI.Label(new Rect(runW/(8.02f),runH/(3.96f), runW/1.64f,runH/12.38f),"" + manager.m_distanceRunBest.ToString(),rightSkin);	
-			GUI.Label(new Rect(runW/(8.02f),runH/(2.94f), runW/1.64f,runH/12.38f),"" + manager.m_coinsCollected.ToString(),rightSkin);	
-			GUI.Label(new Rect(runW/(8.02f),runH/(2.34f), runW/1.64f,runH/12.38f), "" + PlayerPrefs.GetInt("bestDistance").ToString(),rightSkin);	
-			GUI.Label(new Rect(runW/(8.02f),runH/(1.95f), runW/1.64f,runH/12.38f), "" + PlayerPrefs.GetInt("coins").ToString(),rightSkin);	
+			GUI.Label(new Rect(runW/(8.02f),runH/(3.96f), runW/1.64f,runH/12.38f),manager.m_distanceRunBest.ToString(),rightSkin);	
+			GUI.Label(new Rect(runW/(8.02f),runH/(2.94f), runW/1.64f,runH/12.38f),manager.m_coinsCollected.ToString(),rightSkin);	
+			GUI.Label(new Rect(runW/(8.02f),runH/(2.34f), runW/1.64f,runH/12.38f), PlayerPrefs.GetInt("bestDistance").ToString(),rightSkin);	
+			GUI.Label(new Rect(runW/(8.02f),runH/(1.95f), runW/1.64f,runH/12.38f), PlayerPrefs.GetInt("coins").ToString(),rightSkin);	
 
 			if(GUI.Button(new Rect(runW/(8.29f),runH/(1.63f), runW/(2.49f),  runH/(10.43f)), "",emptyStyle))
 			{

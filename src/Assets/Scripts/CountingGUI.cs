@@ -44,17 +44,17 @@ public class CountingGUI : MonoBehaviour
 		if (showLogo) {
 			if (Positions == positions.Right_100) {
 				GUI.Box (new Rect (Screen.width - size.x + offset.x - 10f, 80f + offset.y, size.x, size.y), currentTexture, UiBox);
-				GUI.Box (new Rect (Screen.width - size.x + offset.x - 10f, size.y + 80f + offset.y, size.x, size.y / 2f), currentValue.ToString (), IntBox);
+				GUI.Box (new Rect (Screen.width - size.x + offset.x - 10f, size.y + 80f + offset.y, size.x, size.y / 2f), currentValue, IntBox);
 			} else if (Positions == positions.TopRight) {
 				GUI.Box (new Rect (Screen.width - size.x + offset.x - 10f, 10f + offset.y, size.x, size.y), currentTexture, UiBox);
-				GUI.Box (new Rect (Screen.width - size.x + offset.x - 10f, size.y + offset.y + 10f, size.x, size.y / 2f), currentValue.ToString (), IntBox);
+				GUI.Box (new Rect (Screen.width - size.x + offset.x - 10f, size.y + offset.y + 10f, size.x, size.y / 2f), currentValue, IntBox);
 			} else if (Positions == positions.TopLeft) {
 				GUI.Box (new Rect (10f + offset.x, 10f + offset.y, size.x, size.y), currentTexture, UiBox);
-				GUI.Box (new Rect (10f + offset.x, size.y + offset.y + 10f, size.x, size.y / 2f), currentValue.ToString (), IntBox);
+				GUI.Box (new Rect (10f + offset.x, size.y + offset.y + 10f, size.x, size.y / 2f), currentValue, IntBox);
 			} else {
 				//Left
 				GUI.Box (new Rect (10f + offset.x, 80f + offset.y, size.x, size.y), currentTexture, UiBox);
-				GUI.Box (new Rect (10f + offset.x, size.y + 80f + offset.y, size.x, size.y / 2f), currentValue.ToString (), IntBox);
+				GUI.Box (new Rect (10f + offset.x, size.y + 80f + offset.y, size.x, size.y / 2f), currentValue, IntBox);
 			}
 		}
 

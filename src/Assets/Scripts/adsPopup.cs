@@ -34,7 +34,7 @@ public class adsPopup : MonoBehaviour {
 		adsURL = "http://www.ads.example/" + serverFolderName +"/popup.txt";
 		imgURL = "http://www.ads.example/" + serverFolderName +"/" + imgName;
 		if (audioPlayer == null) {			
-			audioPlayer =  GameObject.Find ("AudioPlayer").GetComponent (typeof(AudioPlayer)) as AudioPlayer;
+			audioPlayer =  GameObject.Find ("AudioPlayer").GetComponent<AudioPlayer> ();
 		}
 		if (!PlayerPrefs.HasKey ("adID")) {
 			PlayerPrefs.SetInt("adID",0);
@@ -59,7 +59,7 @@ public class adsPopup : MonoBehaviour {
 				yield break;
 			}
 			string getText = www.text;
-			string[] lines = getText.Split (new [] { "\n" [0] });
+			string[] lines = getText.Split ('\n');
 			if(lines.Length > 1){
 				adStatus = bool.Parse(lines[0]);
 			}
@@ -101,8 +101,7 @@ public class adsPopup : MonoBehaviour {
 			audioPlayer.playSound ("button");
 		}
 
-		Rect wr = new Rect (Screen.width / 2 - (Screen.width / 1.5f / 2), Screen.height / 2 - (Screen.height / 1.5f / 2), Screen.width / 1.5f, Screen.height / 1.5f);
-		this.wr = wr;
+		wr = new Rect (Screen.width / 2 - (Screen.width / 1.5f / 2), Screen.height / 2 - (Screen.height / 1.5f / 2), Screen.width / 1.5f, Screen.height / 1.5f);
 		if (imgDone) {			
 			wr = GUI.Window(0,wr,dataWindow,"",emptyStyle);
 		}

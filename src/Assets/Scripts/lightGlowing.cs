@@ -8,8 +8,6 @@ public class lightGlowing : MonoBehaviour {
 	public float minIntencity;
 	
 	private bool bc;
-	private float minVal;
-	private float maxVal;
 	private float curVal;
 	
 	
@@ -17,23 +15,21 @@ public class lightGlowing : MonoBehaviour {
 	
 	void LateUpdate () {
 		
-		maxVal = maxIntencity;
-		minVal = minIntencity;
 		light.intensity = curVal;
 		
 		if(go){
-			curVal = Mathf.Lerp(curVal, maxVal, Time.deltaTime*dumping);
+			curVal = Mathf.Lerp(curVal, maxIntencity, Time.deltaTime*dumping);
 			
-			if(curVal>=maxVal-0.2f){
+			if(curVal>=maxIntencity-0.2f){
 	 			go = false;
 				bc = true;
 			}
 		}
 		
 		if(bc){
-			curVal = Mathf.Lerp(curVal, minVal, Time.deltaTime*dumping);
+			curVal = Mathf.Lerp(curVal, minIntencity, Time.deltaTime*dumping);
 			
-			if(curVal<=minVal+0.2f){
+			if(curVal<=minIntencity+0.2f){
 	 			bc = false;
 				go = true;
 			}

@@ -54,11 +54,11 @@ public class lightingEffect : MonoBehaviour {
 			}	
 			transform.localPosition=positions[Random.Range(0,4)];
 			currentFrame = Random.Range(0,frames.Length);
-			renderer.material.mainTexture = frames[(Mathf.RoundToInt(currentFrame))];
+			renderer.material.mainTexture = frames[Mathf.RoundToInt(currentFrame)];
 		}
 		
 		if(doLight == false){
-				renderer.material.mainTexture = frames[(frames.Length-1)];
+				renderer.material.mainTexture = frames[frames.Length-1];
 		}
 	}
 }

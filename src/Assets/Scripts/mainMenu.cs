@@ -21,7 +21,7 @@ public class mainMenu : MonoBehaviour {
 	string chartboostZenmenoAK = "YOUR_CHARTBOOST_APP_ID";
 	string chartboostZenmenoAS = "YOUR_CHARTBOOST_APP_SIGNATURE";
 	void Start () {
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Time.timeScale=1;
 		if(GameObject.Find("AudioPlayer")!= null){
 

@@ -8,6 +8,6 @@ public class water : MonoBehaviour {
 	}
 	
 	void LateUpdate () {
-		renderer.material.mainTextureOffset+= new Vector2(speedDirection.x,speedDirection.y);
+		renderer.material.mainTextureOffset+= speedDirection;
 	}
 }
