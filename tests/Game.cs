@@ -28,7 +28,7 @@ public static class Game
 	{
 		Host.Reset(prefsFile);
 		timeSinceStart.SinceTime = 0;
-		adsPopup.PoPactive = false;
+		adsPopup.PopupActive = false;
 		Application.LoadLevel(level);
 		Host.Frame();
 	}

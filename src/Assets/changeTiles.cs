@@ -356,7 +356,7 @@ public class changeTiles : MonoBehaviour
 			if(GUI.Button(new Rect(Screen.width/2-100,Screen.height/2-40,200,50),"Restart", buttonStyle))
 			{ isPause = false; Time.timeScale = 1; Application.LoadLevel(Application.loadedLevel);}
 			if(GUI.Button(new Rect(Screen.width/2-100,Screen.height/2+20,200,50),"Main Menu", buttonStyle))
-			{ isPause = false; Time.timeScale = 1; int show = PlayerPrefs.GetInt("menuN"); if (show == 1)show =0;else show =1; PlayerPrefs.SetInt("menuN", show);Application.LoadLevel(0); }
+			{ isPause = false; Time.timeScale = 1; int menuN = PlayerPrefs.GetInt("menuN"); if (menuN == 1)menuN =0;else menuN =1; PlayerPrefs.SetInt("menuN", menuN);Application.LoadLevel(0); }
 
 		} else if(isPause == false && gamePauseAds == true){gamePauseAds= false;}
 			
@@ -400,8 +400,8 @@ public class changeTiles : MonoBehaviour
 			if(GUI.Button(new Rect(runW/(4.01f),runH/(1.17f),runW/(1.9f),  runH/(10.43f)), "",emptyStyle))
 			{ 
 
-				int show = PlayerPrefs.GetInt("menuN"); if (show == 1)show =0;else show =1; 
-				PlayerPrefs.SetInt("menuN", show);Application.LoadLevel(0);if(PlayerPrefs.GetFloat("xpPoints") >= 100){PlayerPrefs.SetFloat("xpPoints", 0);}
+				int menuN = PlayerPrefs.GetInt("menuN"); if (menuN == 1)menuN =0;else menuN =1; 
+				PlayerPrefs.SetInt("menuN", menuN);Application.LoadLevel(0);if(PlayerPrefs.GetFloat("xpPoints") >= 100){PlayerPrefs.SetFloat("xpPoints", 0);}
 			}
 		} else if (!isDead) { 
 			if (gameOverAds){gameOverAds = false;}

@@ -7,7 +7,7 @@ public class checkTrigger : MonoBehaviour
 	bool disabled;
 	public Color FogColor;
 	int currentMap = 1;
-	bool exitVoid;
+	bool exited;
 	float time;
 	void Awake(){
 		currentMap = 1;
@@ -17,12 +17,12 @@ public class checkTrigger : MonoBehaviour
 	
 	void Update(){
 
-		if (exitVoid)
+		if (exited)
 		{
 			time += Time.deltaTime;
 			if (time > 5){
 				disabled =false;
-				exitVoid = false;
+				exited = false;
 				time = 0;
 			}
 		}
@@ -47,7 +47,7 @@ public class checkTrigger : MonoBehaviour
 		print (tr.gameObject.name);
 		if (tr.gameObject.tag == "triggers"){ runner.playerAutoRun = false; 
 
-			exitVoid = true;
+			exited = true;
 			time = 0;
 		}
 	}

@@ -17,13 +17,13 @@ public class achievements : MonoBehaviour
 	public bool[] achBool = new bool[16];
 	private string[] achName = new string[16];
 
-	csTempleRun psc;
+	csTempleRun runner;
 	private bool sent;
-	private float tt;
+	private float shownTime;
 
 	void Start()
 	{
-		psc = GameObject.Find ("TheRunner").GetComponent<csTempleRun> ();
+		runner = GameObject.Find ("TheRunner").GetComponent<csTempleRun> ();
 		//names
 		n = 0;
 		
@@ -95,53 +95,53 @@ public class achievements : MonoBehaviour
 	void LateUpdate()
 	{
 		if (Application.loadedLevel != 0) {
-			if (PlayerPrefs.GetString ("ach1") == "false" && psc.m_coinsCollected >= 40) {
+			if (PlayerPrefs.GetString ("ach1") == "false" && runner.m_coinsCollected >= 40) {
 				//Collect Your First 40 Gems
 				sendAch (1);
 			}
 			
-			if (PlayerPrefs.GetString ("ach2") == "false" && psc.m_distanceRun >= 200) {
+			if (PlayerPrefs.GetString ("ach2") == "false" && runner.m_distanceRun >= 200) {
 				//Run 200 Meters
 				sendAch (2);
 			}
 
-			if (PlayerPrefs.GetString ("ach3") == "false" && psc.m_distanceRun*3 >= 500) {
+			if (PlayerPrefs.GetString ("ach3") == "false" && runner.m_distanceRun*3 >= 500) {
 				//Make 500 Score In Single Run
 				sendAch (3);
 			}
 			
-			if (PlayerPrefs.GetString ("ach4") == "false" && psc.jumping >= 50) {
+			if (PlayerPrefs.GetString ("ach4") == "false" && runner.jumping >= 50) {
 				//Jump 50 Times In Total
 				sendAch (4);
 			}
 
-			if (PlayerPrefs.GetString ("ach5") == "false" && psc.jumping >= 200) {
+			if (PlayerPrefs.GetString ("ach5") == "false" && runner.jumping >= 200) {
 				//Jump 200 Times In Total
 				sendAch (5);
 			}
 			
-			if (PlayerPrefs.GetString ("ach6") == "false" && psc.m_distanceRun >= 400) {
+			if (PlayerPrefs.GetString ("ach6") == "false" && runner.m_distanceRun >= 400) {
 				//Run 400 Meters
 				sendAch (6);
 			}
 
-			if (PlayerPrefs.GetString ("ach7") == "false" && psc.m_coinsCollected >= 50) {
+			if (PlayerPrefs.GetString ("ach7") == "false" && runner.m_coinsCollected >= 50) {
 				//Collect 50 Gems In Single Run
 				sendAch (7);
 			}
 			
 
-			if (PlayerPrefs.GetString ("ach8") == "false" && psc.jumping >= 500) {
+			if (PlayerPrefs.GetString ("ach8") == "false" && runner.jumping >= 500) {
 				//Jump 500 Times In Total
 				sendAch (8);
 			}
 			
-			if (PlayerPrefs.GetString ("ach9") == "false" && psc.sliding >= 600) {
+			if (PlayerPrefs.GetString ("ach9") == "false" && runner.sliding >= 600) {
 				//Slide 600 Times Total
 				sendAch (9);
 			}
 			
-			if (PlayerPrefs.GetString ("ach10") == "false" && psc.jumping >= 1000) {
+			if (PlayerPrefs.GetString ("ach10") == "false" && runner.jumping >= 1000) {
 				//Jump 1000 Times In Total
 				sendAch (10);
 			}
@@ -152,7 +152,7 @@ public class achievements : MonoBehaviour
 			}
 
 			
-			if (PlayerPrefs.GetString ("ach12") == "false" && psc.m_distanceRun*3 >= 1000) {
+			if (PlayerPrefs.GetString ("ach12") == "false" && runner.m_distanceRun*3 >= 1000) {
 				//Make 1000 Score
 				sendAch (12);
 			}
@@ -162,12 +162,12 @@ public class achievements : MonoBehaviour
 				sendAch (13);
 			}
 
-			if (PlayerPrefs.GetString ("ach14") == "false" && psc.m_coinsCollected >= 200) {
+			if (PlayerPrefs.GetString ("ach14") == "false" && runner.m_coinsCollected >= 200) {
 				//Collect 200 Gems
 				sendAch (14);
 			}
 			
-			if (PlayerPrefs.GetString ("ach15") == "false" && psc.m_distanceRun >= 500) {
+			if (PlayerPrefs.GetString ("ach15") == "false" && runner.m_distanceRun >= 500) {
 				//Run 500 Meters
 				sendAch (15);
 			}
@@ -216,9 +216,9 @@ public class achievements : MonoBehaviour
 
 	void removePop()
 	{
-		tt += Time.deltaTime;
-		if (tt >= 10) {
-			tt = 0;
+		shownTime += Time.deltaTime;
+		if (shownTime >= 10) {
+			shownTime = 0;
 			show = false;
 		}
 	}

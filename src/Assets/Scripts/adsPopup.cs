@@ -21,13 +21,13 @@ public class adsPopup : MonoBehaviour {
 	bool imgDone;
 	public GUIStyle exitStyle;
 	public GUIStyle emptyStyle;
-	Rect wr;
+	Rect windowRect;
 	int disableID;
 	AudioPlayer audioPlayer;
 	#endregion
 	// Use this for initialization
 
-	public static bool PoPactive=false;
+	public static bool PopupActive=false;
 	#region Main
 	void Start ()
 	{
@@ -76,7 +76,7 @@ public class adsPopup : MonoBehaviour {
 					yield return img;
 					if (img.isDone) 
 					{
-						PoPactive = true;
+						PopupActive = true;
 						imgDone = true;
 						img.LoadImageIntoTexture (image);					
 					}
@@ -92,18 +92,18 @@ public class adsPopup : MonoBehaviour {
 
 	void OnGUI()
 	{
-		if (Input.GetKeyUp (KeyCode.Escape) && PoPactive) {
+		if (Input.GetKeyUp (KeyCode.Escape) && PopupActive) {
 
 			PlayerPrefs.SetInt ("adID",popupID);
 			adStatus = false;
 			imgDone = false;
-			PoPactive = false;
+			PopupActive = false;
 			audioPlayer.playSound ("button");
 		}
 
-		wr = new Rect (Screen.width / 2 - (Screen.width / 1.5f / 2), Screen.height / 2 - (Screen.height / 1.5f / 2), Screen.width / 1.5f, Screen.height / 1.5f);
+		windowRect = new Rect (Screen.width / 2 - (Screen.width / 1.5f / 2), Screen.height / 2 - (Screen.height / 1.5f / 2), Screen.width / 1.5f, Screen.height / 1.5f);
 		if (imgDone) {			
-			wr = GUI.Window(0,wr,dataWindow,"",emptyStyle);
+			windowRect = GUI.Window(0,windowRect,dataWindow,"",emptyStyle);
 		}
 	}
 	
@@ -114,25 +114,25 @@ public class adsPopup : MonoBehaviour {
 
 		#region ResizeImage
 
-		GUI.DrawTexture (new Rect (0,0,wr.width,wr.height),image);
+		GUI.DrawTexture (new Rect (0,0,windowRect.width,windowRect.height),image);
 
 		
-		if(GUI.Button (new Rect(wr.width-40,0,40,40),"",exitStyle)){
+		if(GUI.Button (new Rect(windowRect.width-40,0,40,40),"",exitStyle)){
 			PlayerPrefs.SetInt ("adID",popupID);
 			adStatus = false;
 			imgDone = false;
-			PoPactive = false;
+			PopupActive = false;
 			audioPlayer.playSound("button");
 		}
 		
 		
 		
-		if(GUI.Button (new Rect(0,0,wr.width,wr.height),"",emptyStyle))
+		if(GUI.Button (new Rect(0,0,windowRect.width,windowRect.height),"",emptyStyle))
 		{
 			audioPlayer.playSound("button");
 			adStatus = false;
 			imgDone = false;
-			PoPactive = false;
+			PopupActive = false;
 			PlayerPrefs.SetInt ("adID",popupID);
 			#region OpenMarketOrWeb
 			

@@ -7,31 +7,31 @@ public class lightGlowing : MonoBehaviour {
 	public float maxIntencity;
 	public float minIntencity;
 	
-	private bool bc;
+	private bool falling;
 	private float curVal;
 	
 	
-	private bool go =true;
+	private bool rising =true;
 	
 	void LateUpdate () {
 		
 		light.intensity = curVal;
 		
-		if(go){
+		if(rising){
 			curVal = Mathf.Lerp(curVal, maxIntencity, Time.deltaTime*dumping);
 			
 			if(curVal>=maxIntencity-0.2f){
-	 			go = false;
-				bc = true;
+	 			rising = false;
+				falling = true;
 			}
 		}
 		
-		if(bc){
+		if(falling){
 			curVal = Mathf.Lerp(curVal, minIntencity, Time.deltaTime*dumping);
 			
 			if(curVal<=minIntencity+0.2f){
-	 			bc = false;
-				go = true;
+	 			falling = false;
+				rising = true;
 			}
 		}
 	}

@@ -10,9 +10,9 @@ public class lightingEffect : MonoBehaviour {
 	[HideInInspector]public bool doLight;
 	[HideInInspector]public float currentFrame;
 	
-			float t1=0.0f;
-			float t2=0.0f;
-			bool audioR=false;
+			float flashTime=0.0f;
+			float waitTime=0.0f;
+			bool playThunder=false;
 			int currentAudio=0;
 	void Start(){
 		
@@ -31,26 +31,26 @@ public class lightingEffect : MonoBehaviour {
 		
 		if(start == true){
 			
-			t2+=Time.deltaTime;
+			waitTime+=Time.deltaTime;
 			
-			if(t2 > 3.0){
+			if(waitTime > 3.0){
 			doLight = true;
-			audioR = true;
-				t2=0.0f;
+			playThunder = true;
+				waitTime=0.0f;
 			}
 			
 		}
 		
 		if(doLight == true){
-			t1+=Time.deltaTime;
-			if(audioR == true){
-				audioR=false;
+			flashTime+=Time.deltaTime;
+			if(playThunder == true){
+				playThunder=false;
 				AudioSource.PlayClipAtPoint(lighting[currentAudio],transform.position);
 				currentAudio=Random.Range(0,2);
 			}
-			if(t1>Random.Range(0.1f,0.8f)){
+			if(flashTime>Random.Range(0.1f,0.8f)){
 				doLight=false;
-				t1=0.0f;
+				flashTime=0.0f;
 			}	
 			transform.localPosition=positions[Random.Range(0,4)];
 			currentFrame = Random.Range(0,frames.Length);

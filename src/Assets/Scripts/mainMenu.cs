@@ -76,7 +76,7 @@ public class mainMenu : MonoBehaviour {
 		}
 		
 		if(showWindow){
-			window = GUI.Window(0,window,this.window,string.Empty,windowStyle);
+			window = GUI.Window(0,window,exitWindow,string.Empty,windowStyle);
 		}	
 	}
 	
@@ -85,40 +85,40 @@ public class mainMenu : MonoBehaviour {
 		player.playSound ("button");
 	}
 	
-	void window (int winID){
+	void exitWindow (int winID){
 		
 		float w = Screen.width;
 		float h = Screen.height;		
 		
 		Rect window = new Rect((w/5.50f),(h/3.79f),(w/1.56f),(h/4.35f));
 		
-		float left =window.width/2;
-		float up =window.height/3;
-		float x =window.width/2-(left/2);
-		float y =window.height/2-(up/2);
+		float width =window.width/2;
+		float height =window.height/3;
+		float x =window.width/2-(width/2);
+		float y =window.height/2-(height/2);
 		
-		float left2=window.width/2;
-		float up2=window.height/3.5f;
+		float width2=window.width/2;
+		float height2=window.height/3.5f;
 		float x2 = 2f;
-		float y2=window.height-(up2)-2f;
+		float y2=window.height-(height2)-2f;
 		
-		float left3=window.width/2;
-		float up3=window.height/3.5f;
-		float x3 = window.width-(left3)-2f;
-		float y3=window.height-(up3)-2f;
+		float width3=window.width/2;
+		float height3=window.height/3.5f;
+		float x3 = window.width-(width3)-2f;
+		float y3=window.height-(height3)-2f;
 		
 		
-		if(GUI.Button(new Rect(x,y,left,up),string.Empty,emptyStyle)){
+		if(GUI.Button(new Rect(x,y,width,height),string.Empty,emptyStyle)){
 		
 			AdMediator.showInterstitial ();
 			
 		}
 		
-		if(GUI.Button(new Rect(x2,y2,left2,up2),string.Empty,emptyStyle)){
+		if(GUI.Button(new Rect(x2,y2,width2,height2),string.Empty,emptyStyle)){
 			Application.Quit();
 		}
 	
-		if(GUI.Button(new Rect(x3,y3,left3,up3),string.Empty,emptyStyle)){
+		if(GUI.Button(new Rect(x3,y3,width3,height3),string.Empty,emptyStyle)){
 			showWindow=false;
 		}
 	}

@@ -6,8 +6,8 @@ public class xpPoints : MonoBehaviour {
 	float xp;
 	int level;
 	
-	int currentLevel;
-	int nextLevel=2000;
+	int levelScore;
+	int scorePerLevel=2000;
 	float gotXP;
 	
 	
@@ -28,8 +28,8 @@ public class xpPoints : MonoBehaviour {
 			level=1;
 		}
 		if(level==1){
-			currentLevel=4000;
-			gotXP = score*100/currentLevel;
+			levelScore=4000;
+			gotXP = score*100/levelScore;
 			if(gotXP+xp >= 100){
 					PlayerPrefs.SetInt("xpLevel",level+1);
 					PlayerPrefs.SetFloat("xpPoints",100);
@@ -37,8 +37,8 @@ public class xpPoints : MonoBehaviour {
 				PlayerPrefs.SetFloat("xpPoints",gotXP+xp);
 			}
 		}else{
-			currentLevel = level*nextLevel+2000;
-			gotXP = score*100/currentLevel;
+			levelScore = level*scorePerLevel+2000;
+			gotXP = score*100/levelScore;
 			if(gotXP+xp >= 100){
 				PlayerPrefs.SetInt("xpLevel",level+1);
 				PlayerPrefs.SetFloat("xpPoints",100);
